@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class DontDestroyCamera : MonoBehaviour {
+
+	void Start()
+	{
+		DontDestroyOnLoad(gameObject);
+	}
+
+}

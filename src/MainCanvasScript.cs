@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MainCanvasScript : MonoBehaviour {
+
+	public GameObject thisGameObject;
+	void Start () {
+		thisGameObject = GameObject.Find ("playerCar 1(clone)");
+
+	}
+
+}

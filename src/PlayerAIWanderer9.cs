@@ -1,0 +1,205 @@
+using UnityEngine;
+using System.Collections;
+
+public class PlayerAIWanderer9 : Photon.PunBehaviour
+{
+	public bool isDead;
+	public GameObject playerSprite;
+	public float playerSpeed = 0.17f;
+	public GameObject bot9;
+	public GameObject bot9Trail;
+
+	private Vector2 aiUP = new Vector2(0, 1);
+	private Vector2 aiDOWN = new Vector2(0, -1);
+	private Vector2 aiLEFT = new Vector2(-1, 0);
+	private Vector2 aiRIGHT = new Vector2(1, 0);
+	private Vector2 direction;
+
+	public RacecarTrail myTrail;
+	public CustomizeTrail customTrail;
+	public Rigidbody2D myRigidBody;
+	public ParticleSystem particle;
+	public Animation playerAnim;
+	public Transform myTransform;
+	int leftTurnCounter;
+	int rightTurnCounter;
+	int upTurnCounter;
+	int downTurnCounter;
+
+	public GameObject[] playerTrails;
+
+	public AudioSource audioSource;
+	public AudioClip pop;
+	public AudioClip speedUp;
+	public AudioClip death;
+
+	private bool goingUp;
+	private bool goingDown;
+	private bool goingLeft;
+	private bool goingRight;
+
+	public ParticleSystem deathParticle;
+
+	void Awake()
+	{
+		myTrail.lifeTime = 0;
+		myTrail.transform.position = bot9Trail.transform.position;
+		myTrail.mesh = bot9Trail.GetComponent<MeshFilter>().mesh = new Mesh();
+		myTrail.trailMaterial = bot9Trail.GetComponent<Renderer>().material;
+		myTrail.collider = bot9Trail.GetComponent<PolygonCollider2D>();
+		myTrail.collider.SetPath(0,null);
+		customTrail.DisplayNumber(2);
+		myTrail.lifeTime = 4f;
+		myTransform = transform;
+
+		myRigidBody.position = new Vector2(-50, 50);
+		direction = aiUP;
+		StartCoroutine("MovePlayer");
+		StartCoroutine("chooseDirection");
+	}
+
+	void OnTriggerEnter2D(Collider2D c)
+	{
+		if (c.tag == "Trail"||c.tag == "PlayerControl"||c.tag == "Deadzone"||c.tag == "BotTrail2"||c.tag == "BotTrail3"||c.tag == "BotTrail4"||c.tag == "BotTrail5"||c.tag == "BotTrail6"||c.tag == "BotTrail7"||c.tag == "BotTrail8"||c.tag == "BotTrail10"||c.tag == "BotTrail11")
+		{
+			if (!isDead)
+			{
+				StartCoroutine("Wait2sec");
+			}
+		}
+	}
+
+	IEnumerator Wait2sec()
+	{
+		isDead = true;
+		deathParticle.Play();
+		playerSpeed = 0f;
+		yield return new WaitForSeconds(2f);
+		myTrail.lifeTime = 0f;
+		yield return new WaitForSeconds(1f);
+		myRigidBody.position = new Vector2(-50,50);
+		direction = aiUP;
+		playerSpeed = 0.2f;
+		yield return new WaitForSeconds(1f);
+		isDead = false;
+		myTrail.lifeTime = 5f;
+	}
+
+	IEnumerator chooseDirection()
+	{
+		int prevInt = 0;
+		for (;;)
+		{
+			yield return new WaitForSeconds(0.5f);
+			int randomInt = Random.Range(0, 4);
+
+			if (randomInt == 0)
+			{
+				if (!goingDown)
+				{
+					if (upTurnCounter < 2)
+					{
+						direction = aiUP;
+						goingRight = false;
+						goingLeft = false;
+						goingUp = true;
+						if (prevInt == 0)
+						{
+							upTurnCounter = upTurnCounter + 1;
+						}
+						rightTurnCounter = 0;
+						leftTurnCounter = 0;
+						downTurnCounter = 0;
+					}
+				}
+			}
+			else if (randomInt == 1)
+			{
+				if (!goingUp)
+				{
+					if (downTurnCounter < 2)
+					{
+						direction = aiDOWN;
+						goingRight = false;
+						goingLeft = false;
+						goingDown = true;
+						if (prevInt == 1)
+						{
+							downTurnCounter = downTurnCounter + 1;
+						}
+						rightTurnCounter = 0;
+						upTurnCounter = 0;
+						leftTurnCounter = 0;
+					}
+				}
+			}
+			else if (randomInt == 2)
+			{
+				if (!goingRight)
+				{
+					if (leftTurnCounter < 2)
+					{
+						direction = aiLEFT;
+						goingDown = false;
+						goingUp = false;
+						goingLeft = true;
+						if (prevInt == 2)
+						{
+							leftTurnCounter = leftTurnCounter + 1;
+						}
+						rightTurnCounter = 0;
+						upTurnCounter = 0;
+						downTurnCounter = 0;
+					}
+				}
+			}
+			else if (randomInt == 3)
+			{
+				if (!goingLeft)
+				{
+					if (rightTurnCounter < 2)
+					{
+						direction = aiRIGHT;
+						goingDown = false;
+						goingUp = false;
+						goingRight = true;
+						if (prevInt == 3)
+						{
+							rightTurnCounter = rightTurnCounter + 1;
+						}
+						leftTurnCounter = 0;
+						upTurnCounter = 0;
+						downTurnCounter = 0;
+					}
+				}
+			}
+			prevInt = randomInt;
+		}
+	}
+
+	IEnumerator MovePlayer()
+	{
+		for (;;)
+		{
+			if (direction == aiUP)
+			{
+				myTransform.rotation = Quaternion.Euler(0f, 0f, 0f);
+			}
+			else if (direction == aiDOWN)
+			{
+				myTransform.rotation = Quaternion.Euler(0f, 0f, 180f);
+			}
+			else if (direction == aiLEFT)
+			{
+				myTransform.rotation = Quaternion.Euler(0f, 0f, 90f);
+			}
+			else if (direction == aiRIGHT) 
+			{
+				myTransform.rotation = Quaternion.Euler(0f, 0f, 270f);
+			}
+			myRigidBody.MovePosition(myRigidBody.position + direction * playerSpeed);
+
+			yield return null;
+		}
+	}
+}

@@ -25,7 +25,7 @@ public class BotManager : MonoBehaviour {
 	public static bool bot11Dead = false;
 
 	void Start () {
-		
+		StartCoroutine(spawnWanderingBots());
 	}
 	
 	int getBotCount(){

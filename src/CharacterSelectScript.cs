@@ -76,7 +76,7 @@ public class CharacterSelectScript : MonoBehaviour
         changedSomething = false;
         canPlay = true;
 
-        skinNumber = PlayerPrefs.GetInt("CurrentCharacter");
+        skinNumber = PlayerPrefs.GetInt("character");
         SkinsButton();
     }
 

@@ -81,7 +81,7 @@ public class PlayerAIWanderer7 : Photon.PunBehaviour
 		yield return new WaitForSeconds (2f);
         myTrail.lifeTime = 0f;
 		yield return new WaitForSeconds (1f);
-		myRigidBody.position = new Vector2 (-50f, -50f);
+		myRigidBody.position = new Vector2 (-100f, 0f);
 		direction = aiUP;
 		playerSpeed = 0.22f;
 		yield return new WaitForSeconds (1f);

@@ -17,7 +17,7 @@ public class oneVsOneWaitingText : MonoBehaviour
 	public static bool findingOpp = false;
 
 	void Start () {
-		
+		StartCoroutine(thisEnum());
 	}
 
 	IEnumerator thisEnum()

@@ -436,6 +436,7 @@ public static class PhotonPeers
 	public static void Car(string name)
 	{
 		PhotonPlayer p = Peer(name);
+		if (PhotonNetwork.room == null || !PhotonNetwork.room.players.Contains(p)) { Engine.Print("Photon: " + name + " is not in the room"); return; }
 		GameObject car = PhotonNetwork.InstantiateFor(p, "PlayerCar", Vector3.zero, Quaternion.identity);
 		PhotonNetwork.InstantiateFor(p, "Trail", Vector3.zero, Quaternion.identity);
 		GameObject copy = Engine.BuildDetached("PlayerCar");
@@ -458,23 +459,24 @@ public static class PhotonPeers
 		if (local != null) local.Serialize(new PhotonStream(false, data));
 	}
 
-	/// <summary>An RPC from the peer to the local player's car.</summary>
+	/// <summary>An RPC from the peer's car, run on this client's copy of that car.</summary>
 	public static void Rpc(string name, string method, params object[] args)
 	{
-		PhotonView car = LocalCar();
-		if (car != null) car.RunRPC(method, args);
+		PhotonView car = CarOf(Peer(name));
+		if (car == null) Engine.Print("Photon: " + name + " has no car");
+		else car.RunRPC(method, args);
 	}
 
 	/// <summary>The peer asks for the view of the local player's car.</summary>
 	public static void Own(string name)
 	{
-		PhotonView car = LocalCar();
+		PhotonView car = CarOf(PhotonNetwork.player);
 		if (car != null) Engine.Broadcast("OnOwnershipRequest", new object[] { new object[] { car, Peer(name) } });
 	}
 
-	static PhotonView LocalCar()
+	static PhotonView CarOf(PhotonPlayer owner)
 	{
 		return Engine.Live().Select(g => g.GetComponent<PhotonView>())
-			.FirstOrDefault(v => v != null && v.network && v.owner == PhotonNetwork.player && v.tag == "PlayerControl");
+			.FirstOrDefault(v => v != null && v.network && v.owner == owner && v.tag == "PlayerControl");
 	}
 }

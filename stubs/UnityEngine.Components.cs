@@ -78,7 +78,8 @@ namespace UnityEngine
 	{
 		internal Vector2? target;
 		public Vector2 velocity;
-		public Vector2 position { get { return transform.position; } set { transform.position = value; } }
+		/// <summary>Setting it moves the body at once, in place of a move still pending.</summary>
+		public Vector2 position { get { return transform.position; } set { transform.position = value; target = null; } }
 		public float rotation { get { return transform.rotation.eulerAngles.z; } set { transform.rotation = Quaternion.Euler(0, 0, value); } }
 		/// <summary>Takes effect at the next physics tick.</summary>
 		public void MovePosition(Vector2 p) { target = p; }

@@ -103,6 +103,21 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void Each_bot_comes_back_to_its_own_start_3_s_after_it_dies()
+	{
+		Play.Menu("call MainMenuScript.PlayOfflineButtonDown");
+		while (Engine.scene != 3) Engine.Step();
+		MonoBehaviour[] bots = Engine.Live().Select(g => g.GetComponents<MonoBehaviour>().FirstOrDefault(b => b.GetType().Name.StartsWith("PlayerAIWanderer")))
+			.Where(b => b != null).ToArray();
+		Vector2[] starts = bots.Select(b => b.GetComponent<Rigidbody2D>().position).ToArray();
+		Play.Run("wait 2");
+		foreach (MonoBehaviour bot in bots) Play.Run("hit " + bot.GetType().Name + " Deadzone");
+		Play.Run("wait 3.04");
+		for (int i = 0; i < bots.Length; i++)
+			Assert.True((bots[i].GetComponent<Rigidbody2D>().position - starts[i]).magnitude < 0.5f, bots[i].GetType().Name + " came back elsewhere " + bots[i].GetComponent<Rigidbody2D>().position + starts[i]);
+	}
+
+	[Fact]
 	public void Online_scoreboard_ranks_the_scores_and_the_crown_goes_to_the_first()
 	{
 		Play.Menu("call UIController.SetPlayerName Ann", "call MainMenuScript.PlayButtonDown", "wait 1",

@@ -23,7 +23,7 @@ public static class Layout
 		Engine.RegisterScene(3, Offline);
 		Engine.RegisterScene(4, WaitingRoom);
 		Engine.RegisterScene(5, OneVsOne);
-		for (int n = 1; n <= 5; n++) Engine.RegisterPrefab("Unlocks/Unlock" + n, Built(() => Make("Unlock", null, null, typeof(DestroyNewUnlocks))));
+		for (int n = 1; n <= 5; n++) Engine.RegisterPrefab("Unlocks/Unlock" + n, Built(UnlockPopUp));
 		Engine.RegisterPrefab("PlayerCar", Built(PlayerCar));
 		Engine.RegisterPrefab("Trail", Built(() => TrailObject("Trail", "Trail", typeof(PhotonView))));
 		Engine.RegisterPrefab("Physics Box", Built(() => Make("Physics Box", null, null, typeof(PhotonView))));
@@ -114,11 +114,10 @@ public static class Layout
 		return Make(name, tag, parent, typeof(T)).GetComponent<T>();
 	}
 
-	static Text Label(string name, string tag, GameObject parent = null, string text = "")
+	static GameObject Label(string name, string tag, string text = "")
 	{
-		Text label = Add<Text>(name, tag, parent);
-		label.text = text;
-		return label;
+		Add<Text>(name, tag).text = text;
+		return made[made.Count - 1];
 	}
 
 	static GameObject Hidden(string name, GameObject parent = null)
@@ -151,9 +150,11 @@ public static class Layout
 		Scene(() =>
 		{
 			MainMenuScript menu = Add<MainMenuScript>("MainMenu");
-			menu.MAINCANVASgameObject = Make("MainCanvas", null, null);
-			menu.CREDITSgameObject = Hidden("Credits");
-			GameObject select = menu.CHARACTERSELECTgameObject = Hidden("CharacterSelect");
+			menu.MAINCANVASgameObject = Label("MainCanvas", null, "Main menu");
+			menu.CREDITSgameObject = Label("Credits", null, "Credits");
+			GameObject select = menu.CHARACTERSELECTgameObject = Label("CharacterSelect", null, "Character select");
+			menu.CREDITSgameObject.SetActive(false);
+			select.SetActive(false);
 
 			CharacterSelectScript chooser = Add<CharacterSelectScript>("CharacterSelectScript", null, select);
 			chooser.MAINCHARACTERgameObject = Make("Preview", null, select, typeof(CustomizeCharacter), typeof(Image));
@@ -169,6 +170,7 @@ public static class Layout
 			Make("ChangeMusic", null, null, typeof(ChangeMusic), typeof(AudioSource));
 			Add<PhotonJoin>("PhotonJoin");
 			Add<AdMobScript2>("AdMobScript2");
+			Add<RandomizeHelpText>("RandomizeHelpText");
 			Make("TypeWriter", null, null, typeof(Text), typeof(UITextTypeWriter)).GetComponent<Text>().text = "Choose a name";
 			Make("MainMenuCamera", "MainMenuCamera", null, typeof(Camera), typeof(DontDestroyCamera));
 		});
@@ -201,6 +203,13 @@ public static class Layout
 	static void Pickups(GameObject parent)
 	{
 		for (int i = 0; i < 10; i++) Make("WhiteGrid", "WhiteGrid", parent, typeof(SpawnObjects), typeof(SpriteRenderer), typeof(Collider2D));
+	}
+
+	static GameObject UnlockPopUp()
+	{
+		GameObject popUp = Label("Unlock", null, "New skin unlocked");
+		popUp.AddComponent<DestroyNewUnlocks>();
+		return popUp;
 	}
 
 	// The networked car: the same prefab for the local car and the other players' cars.

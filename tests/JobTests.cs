@@ -91,7 +91,9 @@ public class JobTests
 		Assert.True(Play.Object("CharacterSelect") != null);
 
 		for (int i = 0; i < 6; i++) Play.Run("call CharacterSelectScript.RightButton");
-		Play.Run("call MainMenuScript.SetLeftRight", "call MainMenuScript.CharacterSelectBackButton", "wait 0.6");
+		Play.Run("call MainMenuScript.SetLeftRight");
+		Assert.All(Play.Find<HighlightControls>().highlights, h => Assert.False(h.activeSelf));
+		Play.Run("call MainMenuScript.CharacterSelectBackButton", "wait 0.6");
 		Assert.Null(Play.Object("CharacterSelect"));
 		Assert.Equal(7, PlayerPrefs.GetInt("character"));
 		Assert.Equal(1, PlayerPrefs.GetInt("LeftRight"));

@@ -205,14 +205,18 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void Trail_keeps_lifeTime_seconds_of_driving_and_its_collider_is_the_strip_outline()
+	public void Trail_keeps_lifeTime_seconds_of_driving_has_the_skin_and_its_collider_is_the_strip_outline()
 	{
-		OfflinePlayer player = OfflineRun();
+		string prefs = Play.TempFile();
+		Play.Start(prefs);
+		PlayerPrefs.SetInt("character", 7);
+		Play.Start(prefs, "wait 4", "call MainMenuScript.PlayOfflineButtonDown", "wait 0.5");
+		OfflinePlayer player = Play.Find<OfflinePlayer>();
 		RacecarTrail trail = player.myTrail;
 		Play.Run("wait 6");
 		float span = trail.mesh.vertices.Max(v => v.y) - trail.mesh.vertices.Min(v => v.y);
 		Assert.InRange(span, 4 * 8.5f - 0.5f, 4 * 8.5f + 0.5f);
-		Assert.Same(player.customTrail.mat00.mainTexture, player.playerTrails[0].GetComponent<MeshRenderer>().material.mainTexture);
+		Assert.Same(player.customTrail.mat07.mainTexture, player.playerTrails[0].GetComponent<MeshRenderer>().material.mainTexture);
 
 		trail.lifeTime = 1;
 		Play.Run("wait 0.02");

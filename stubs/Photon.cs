@@ -95,16 +95,11 @@ public class PhotonStream
 	int read;
 	public bool isWriting { get; private set; }
 	internal PhotonStream(bool writing, List<object> data) { isWriting = writing; this.data = data; }
-	public bool isReading { get { return !isWriting; } }
 	public void SendNext(object value) { data.Add(value); }
 	public object ReceiveNext() { return data[read++]; }
 }
 
-public class PhotonMessageInfo
-{
-	public PhotonPlayer sender;
-	public double timestamp;
-}
+public class PhotonMessageInfo { }
 
 public class PhotonView : Photon.MonoBehaviour
 {
@@ -149,7 +144,7 @@ public class PhotonView : Photon.MonoBehaviour
 
 	internal void Serialize(PhotonStream stream)
 	{
-		foreach (Component c in ObservedComponents) Engine.Call(c, "OnPhotonSerializeView", stream, new PhotonMessageInfo { sender = owner, timestamp = PhotonNetwork.time });
+		foreach (Component c in ObservedComponents) Engine.Call(c, "OnPhotonSerializeView", stream, new PhotonMessageInfo());
 	}
 }
 
@@ -231,7 +226,6 @@ public static class PhotonNetwork
 			connectionState = ConnectionState.Connected;
 			insideLobby = true;
 			Engine.Print("Photon: connected (" + version + ")");
-			Engine.Broadcast("OnConnectedToPhoton");
 			Engine.Broadcast("OnJoinedLobby");
 		});
 		return true;
@@ -293,7 +287,6 @@ public static class PhotonNetwork
 		if (!offline) rooms.Add(created);
 		Enter(created);
 		Engine.Print("Photon: created room " + roomName);
-		Answer("OnCreatedRoom");
 		Answer("OnJoinedRoom");
 		return true;
 	}
@@ -311,7 +304,6 @@ public static class PhotonNetwork
 		if (room == null) return false;
 		Engine.Print("Photon: left room " + room.name);
 		LeaveRoomQuietly();
-		Answer("OnLeftRoom");
 		return true;
 	}
 

@@ -90,7 +90,6 @@ namespace UnityEngine
 	public class PolygonCollider2D : Collider2D
 	{
 		readonly List<Vector2[]> paths = new List<Vector2[]> { new Vector2[0] };
-		public int pathCount { get { return paths.Count; } }
 		public Vector2[] GetPath(int index) { return paths[index]; }
 		public void SetPath(int index, Vector2[] points) { paths[index] = points ?? new Vector2[0]; }
 	}

@@ -80,7 +80,6 @@ namespace UnityEngine
 		public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c)); }
 		public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
-		public bool CompareTag(string t) { return tag == t; }
 		public void SetActive(bool value) { Engine.SetActive(this, value); }
 
 		public static GameObject Find(string name) { return Engine.Live().FirstOrDefault(g => g.name == name); }
@@ -114,7 +113,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isActiveAndEnabled { get { return isEnabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour

@@ -155,6 +155,8 @@ public static class Layout
 			GameObject select = menu.CHARACTERSELECTgameObject = Label("CharacterSelect", null, "Character select");
 			menu.CREDITSgameObject.SetActive(false);
 			select.SetActive(false);
+			menu.onlineButton = Add<Button>("OnlineButton");
+			menu.onlineButton.interactable = false;
 
 			CharacterSelectScript chooser = Add<CharacterSelectScript>("CharacterSelectScript", null, select);
 			chooser.MAINCHARACTERgameObject = Make("Preview", null, select, typeof(CustomizeCharacter), typeof(Image));

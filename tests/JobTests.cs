@@ -41,8 +41,10 @@ public class JobTests
 	[Fact]
 	public void Modes_change_their_texts_and_reconnect_with_their_version()
 	{
-		Play.Menu("wait 1");
+		Play.Start(null, "wait 2.1");
 		MainMenuScript menu = Play.Find<MainMenuScript>();
+		Assert.False(menu.onlineButton.interactable);
+		Play.Run("wait 3");
 		Assert.True(menu.onlineButton.interactable);
 		Play.Run("call MainMenuScript.ChangeModes");
 		Assert.Equal("1V1\nMode", menu.modeText.text);
@@ -167,6 +169,7 @@ public class JobTests
 
 		Play.Run("wait 25", "hit OfflinePlayer WhiteGrid");
 		Assert.Equal("1", Play.Text("Score"));
+		Assert.Equal(9, Engine.Live().Count(g => g.tag == "WhiteGrid" && g.GetComponent<Collider2D>().enabled));
 		Play.Run("hit OfflinePlayer Trail", "wait 1.9");
 		Assert.Equal(3, Engine.scene);
 		Play.Run("wait 0.2");

@@ -18,8 +18,8 @@ static class Play
 		foreach (Type t in typeof(MainMenuScript).Assembly.GetTypes().Where(t => !t.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute))))
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
 				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-		Program.Start(prefsFile);
 		Engine.Output = line => { };
+		Program.Start(prefsFile);
 		Run(lines);
 	}
 

@@ -116,8 +116,9 @@ public static class Layout
 
 	static GameObject Label(string name, string tag, string text = "")
 	{
-		Add<Text>(name, tag).text = text;
-		return made[made.Count - 1];
+		Text label = Add<Text>(name, tag);
+		label.text = text;
+		return label.gameObject;
 	}
 
 	static GameObject Hidden(string name, GameObject parent = null)

@@ -216,9 +216,9 @@ namespace StandIn
 			while (any)
 			{
 				any = false;
-				foreach (Behaviour b in Behaviours().Where(b => b.awoken && b.enabled && !b.started))
+				foreach (Behaviour b in Behaviours())
 				{
-					if (b.started || !b.enabled || !b.gameObject.activeInHierarchy) continue;
+					if (!b.awoken || b.started || !b.enabled || !b.gameObject.activeInHierarchy) continue;
 					b.started = any = true;
 					Call(b, "Start");
 				}

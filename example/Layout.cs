@@ -188,12 +188,8 @@ public static class Layout
 			Make("ScoreText", "ScoreText", null, typeof(Text), typeof(Animation));
 			foreach (string tag in new[] { "FirstDisplay", "SecondDisplay", "ThirdDisplay", "FirstScore", "SecondScore", "ThirdScore" }) Label(tag, tag);
 			Add<Animation>("MaxSpeedText", "MaxSpeedText");
-			GameObject spawners = Hidden("Spawners");
-			Pickups(spawners);
+			GameObject spawners = Spawners();
 			foreach (string power in new[] { "X2Fuel", "X3Trail" }) Make(power, power, spawners, typeof(SpawnPowerups), typeof(SpriteRenderer), typeof(Collider2D));
-			FasterLoadScript loader = Add<FasterLoadScript>("FasterLoadScript");
-			loader.Spawners = spawners;
-			loader.Grid01 = Hidden("Grid01");
 			Add<PlayButtonFix>("PlayButtonFix").minimapCam = Hidden("MinimapCamera");
 			Add<DisappearAfter3Seconds>("DisappearAfter3Seconds");
 			Add<DeactiveParticles>("DeactiveParticles").particleObject = Hidden("Particles");
@@ -203,9 +199,15 @@ public static class Layout
 		});
 	}
 
-	static void Pickups(GameObject parent)
+	/// <summary>The pickups, under the Spawners object that FasterLoadScript shows 2 s in.</summary>
+	static GameObject Spawners()
 	{
-		for (int i = 0; i < 10; i++) Make("WhiteGrid", "WhiteGrid", parent, typeof(SpawnObjects), typeof(SpriteRenderer), typeof(Collider2D));
+		GameObject spawners = Hidden("Spawners");
+		for (int i = 0; i < 10; i++) Make("WhiteGrid", "WhiteGrid", spawners, typeof(SpawnObjects), typeof(SpriteRenderer), typeof(Collider2D));
+		FasterLoadScript loader = Add<FasterLoadScript>("FasterLoadScript");
+		loader.Spawners = spawners;
+		loader.Grid01 = Hidden("Grid01");
+		return spawners;
 	}
 
 	static GameObject UnlockPopUp()
@@ -258,11 +260,7 @@ public static class Layout
 			player.controllerGO = Make("Controller", null, null);
 			for (int n = 2; n <= 15; n++) Bot(n, TrailObject("BotTrail" + n, "BotTrail" + n));
 			Add<BotManager>("BotManager");
-			GameObject spawners = Hidden("Spawners");
-			Pickups(spawners);
-			FasterLoadScript loader = Add<FasterLoadScript>("FasterLoadScript");
-			loader.Spawners = spawners;
-			loader.Grid01 = Hidden("Grid01");
+			Spawners();
 		});
 	}
 

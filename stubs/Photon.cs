@@ -311,9 +311,15 @@ public static class PhotonNetwork
 	{
 		if (room == null) return;
 		RemoveFromRoom(room, player);
-		foreach (GameObject g in Engine.Live().Where(g => g.GetComponent<PhotonView>() != null && g.GetComponent<PhotonView>().network).ToList())
-			UnityEngine.Object.Destroy(g);
+		DestroyViews(view => true);
 		room = null;
+	}
+
+	/// <summary>Removes the objects that were instantiated over the network and fit the test.</summary>
+	static void DestroyViews(Func<PhotonView, bool> which)
+	{
+		foreach (PhotonView view in Engine.Live().Select(g => g.GetComponent<PhotonView>()).Where(v => v != null && v.network && which(v)).ToList())
+			UnityEngine.Object.Destroy(view.gameObject);
 	}
 
 	internal static void RemoveFromRoom(Room r, PhotonPlayer p)
@@ -369,8 +375,7 @@ public static class PhotonNetwork
 
 	internal static void PeerLeft(PhotonPlayer peer)
 	{
-		foreach (GameObject g in Engine.Live().Where(g => g.GetComponent<PhotonView>() != null && g.GetComponent<PhotonView>().owner == peer).ToList())
-			UnityEngine.Object.Destroy(g);
+		DestroyViews(view => view.owner == peer);
 		Answer("OnPhotonPlayerDisconnected", peer);
 	}
 }

@@ -73,12 +73,17 @@ public class RuleTests
 		Assert.Equal(Down, Play.Step(player.myRigidBody));
 	}
 
+	static MonoBehaviour[] Bots()
+	{
+		return Engine.Live().Select(g => g.GetComponents<MonoBehaviour>().FirstOrDefault(b => b.GetType().Name.StartsWith("PlayerAIWanderer")))
+			.Where(b => b != null).ToArray();
+	}
+
 	[Fact]
 	public void Bots_never_reverse_and_repeat_a_choice_at_most_twice()
 	{
 		Play.Menu("call MainMenuScript.PlayOfflineButtonDown", "wait 0.5");
-		MonoBehaviour[] bots = Engine.Live().Select(g => g.GetComponents<MonoBehaviour>().FirstOrDefault(b => b.GetType().Name.StartsWith("PlayerAIWanderer")))
-			.Where(b => b != null).ToArray();
+		MonoBehaviour[] bots = Bots();
 		Assert.Equal(14, bots.Length);
 		Rigidbody2D[] bodies = bots.Select(b => b.GetComponent<Rigidbody2D>()).ToArray();
 		Vector2[] last = new Vector2[bots.Length];
@@ -107,8 +112,7 @@ public class RuleTests
 	{
 		Play.Menu("call MainMenuScript.PlayOfflineButtonDown");
 		while (Engine.scene != 3) Engine.Step();
-		MonoBehaviour[] bots = Engine.Live().Select(g => g.GetComponents<MonoBehaviour>().FirstOrDefault(b => b.GetType().Name.StartsWith("PlayerAIWanderer")))
-			.Where(b => b != null).ToArray();
+		MonoBehaviour[] bots = Bots();
 		Vector2[] starts = bots.Select(b => b.GetComponent<Rigidbody2D>().position).ToArray();
 		Play.Run("wait 2");
 		foreach (MonoBehaviour bot in bots) Play.Run("hit " + bot.GetType().Name + " Deadzone");

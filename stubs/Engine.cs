@@ -96,12 +96,8 @@ namespace StandIn
 			if (go.active == value) return;
 			bool was = go.activeInHierarchy;
 			go.active = value;
-			if (was == go.activeInHierarchy || suspend > 0 || !go.registered) return;
-			foreach (GameObject g in Tree(go).Where(g => g.active).ToList())
-			{
-				if (value) Awaken(g, true);
-				else foreach (Behaviour b in g.components.OfType<Behaviour>().Where(b => b.awoken && b.enabled).ToList()) Call(b, "OnDisable");
-			}
+			if (!value || was || suspend > 0 || !go.registered) return;
+			foreach (GameObject g in Tree(go).Where(g => g.active).ToList()) Awaken(g, true);
 		}
 
 		internal static void DestroyObject(GameObject go)
@@ -321,6 +317,5 @@ namespace StandIn
 			scheduledTouches[at].Add(t);
 		}
 
-		public static void SetJoysticks(params string[] names) { Input.joysticks = names; }
 	}
 }

@@ -109,7 +109,7 @@ namespace UnityEngine
 			{
 				if (isEnabled == value) return;
 				isEnabled = value;
-				if (awoken && gameObject.activeInHierarchy) Engine.Call(this, value ? "OnEnable" : "OnDisable");
+				if (value && awoken && gameObject.activeInHierarchy) Engine.Call(this, "OnEnable");
 			}
 		}
 

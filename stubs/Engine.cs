@@ -189,11 +189,8 @@ namespace StandIn
 			scheduledTouches.Remove(frame);
 			RunStarts();
 			Each("FixedUpdate");
-			foreach (Rigidbody2D body in Live().SelectMany(g => g.GetComponents<Rigidbody2D>()))
-			{
-				if (body.target.HasValue) body.position = body.target.Value;
-				body.target = null;
-			}
+			foreach (Rigidbody2D body in Live().SelectMany(g => g.GetComponents<Rigidbody2D>()).Where(b => b.target.HasValue))
+				body.position = body.target.Value;
 			PhotonNetwork.Tick();
 			RunStarts();
 			Each("Update");

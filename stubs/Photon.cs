@@ -206,7 +206,7 @@ public static class PhotonNetwork
 		if (Engine.time + 1e-4f < nextSend) return;
 		nextSend = Engine.time + SendInterval;
 		if (room == null) return;
-		foreach (PhotonView view in Engine.Live().Select(g => g.GetComponent<PhotonView>()).Where(v => v != null && v.network && v.isMine).ToList())
+		foreach (PhotonView view in Views().Where(v => v.isMine).ToList())
 			view.Serialize(new PhotonStream(true, new List<object>()));
 	}
 
@@ -315,10 +315,16 @@ public static class PhotonNetwork
 		room = null;
 	}
 
+	/// <summary>The views of the active objects that were instantiated over the network.</summary>
+	internal static IEnumerable<PhotonView> Views()
+	{
+		return Engine.Live().Select(g => g.GetComponent<PhotonView>()).Where(v => v != null && v.network);
+	}
+
 	/// <summary>Removes the objects that were instantiated over the network and fit the test.</summary>
 	static void DestroyViews(Func<PhotonView, bool> which)
 	{
-		foreach (PhotonView view in Engine.Live().Select(g => g.GetComponent<PhotonView>()).Where(v => v != null && v.network && which(v)).ToList())
+		foreach (PhotonView view in Views().Where(which).ToList())
 			UnityEngine.Object.Destroy(view.gameObject);
 	}
 
@@ -451,8 +457,7 @@ public static class PhotonPeers
 		copy.GetComponent<Rigidbody2D>().position = new Vector2(x, y);
 		List<object> data = new List<object>();
 		copy.GetComponent<PhotonView>().Serialize(new PhotonStream(true, data));
-		PhotonView local = Engine.Live().Select(g => g.GetComponent<PhotonView>())
-			.FirstOrDefault(v => v != null && v.viewID == copy.GetComponent<PhotonView>().viewID);
+		PhotonView local = PhotonNetwork.Views().FirstOrDefault(v => v.viewID == copy.GetComponent<PhotonView>().viewID);
 		if (local != null) local.Serialize(new PhotonStream(false, data));
 	}
 
@@ -473,7 +478,6 @@ public static class PhotonPeers
 
 	static PhotonView CarOf(PhotonPlayer owner)
 	{
-		return Engine.Live().Select(g => g.GetComponent<PhotonView>())
-			.FirstOrDefault(v => v != null && v.network && v.owner == owner && v.tag == "PlayerControl");
+		return PhotonNetwork.Views().FirstOrDefault(v => v.owner == owner && v.tag == "PlayerControl");
 	}
 }

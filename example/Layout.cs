@@ -1,6 +1,6 @@
 // The start's scene and prefab layouts: what Unity's scene and prefab files would hold, built in
-// code (../shared/SCENES.md). Each layout makes the objects that the scripts of its scene look up
-// or are linked to, places the game's scripts, links what they need, and leaves art blank.
+// code. Each layout makes the objects that the scripts of its scene look up or are linked to,
+// places the game's scripts, links what they need, and leaves art blank.
 using System;
 using System.Collections.Generic;
 using System.Linq;

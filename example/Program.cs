@@ -1,5 +1,5 @@
 // The start: a short program that does Unity's part for the game's scripts. It registers the scene
-// layouts and prefabs, loads scene 0, and runs the typed commands of ../shared/SCENES.md, one a
+// layouts and prefabs, loads scene 0, and runs the typed commands that the README lists, one a
 // line, from standard input, printing what the engine would show or do.
 using System;
 using System.Globalization;
@@ -123,6 +123,19 @@ public static class Commands
 		Engine.Print("scene " + Engine.scene);
 		foreach (Text text in Engine.Live().SelectMany(g => g.GetComponents<Text>()).Where(t => t.enabled && t.text != ""))
 			Engine.Print("  " + text.name + ": " + text.text.Replace("\n", "\\n"));
+		// The renderer's and the speakers' plain stand-in: where bodies are, what is drawn, what plays.
+		foreach (Component c in Engine.Live().SelectMany(g => g.GetComponents<Component>()))
+		{
+			if (c is Rigidbody2D) Engine.Print("  " + c.name + " at " + ((Rigidbody2D)c).position + " rotation " + ((Rigidbody2D)c).rotation.ToString("0"));
+			Image image = c as Image;
+			if (image != null && image.enabled && image.sprite != null) Engine.Print("  " + c.name + ": sprite " + image.sprite.name);
+			SpriteRenderer sprite = c as SpriteRenderer;
+			if (sprite != null && sprite.enabled) Engine.Print("  " + c.name + ": sprite " + (sprite.sprite == null ? "none" : sprite.sprite.name));
+			MeshFilter filter = c as MeshFilter;
+			if (filter != null && filter.mesh != null && filter.mesh.vertices.Length > 0) Engine.Print("  " + c.name + ": trail of " + filter.mesh.vertices.Length + " vertices");
+			AudioSource audio = c as AudioSource;
+			if (audio != null && audio.enabled && audio.isPlaying) Engine.Print("  " + c.name + " plays " + (audio.clip == null ? "its clip" : audio.clip.name));
+		}
 		Engine.Print("  prefs: " + string.Join(" ", Engine.Prefs()));
 	}
 }

@@ -3,7 +3,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of ../shared/JOBS.md, run through the start's layouts and commands.</summary>
+/// <summary>One test a job, run through the start's layouts and commands.</summary>
 public class JobTests
 {
 	[Fact]
@@ -174,6 +174,18 @@ public class JobTests
 		Assert.Equal(3, Engine.scene);
 		Play.Run("wait 0.2");
 		Assert.Equal(1, Engine.scene);
+	}
+
+	[Fact]
+	public void Show_prints_where_bodies_are_what_is_drawn_and_what_plays()
+	{
+		Play.Menu("call MainMenuScript.MUSICButton", "show", "call MainMenuScript.PlayOfflineButtonDown", "wait 1", "show", "wait 1", "show");
+		Assert.True(Play.Printed("  MainMenu.musicImage: sprite MainMenu.musicOff"));
+		Assert.False(Play.Printed("  Music plays its clip"));
+		string[] car = Engine.Printed.Where(l => l.StartsWith("  Car at ")).ToArray();
+		Assert.Equal(2, car.Length);
+		Assert.NotEqual(car[0], car[1]);
+		Assert.Contains(Engine.Printed, l => l.StartsWith("  BotTrail2: trail of "));
 	}
 
 	[Fact]

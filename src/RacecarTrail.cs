@@ -48,8 +48,8 @@ public class RacecarTrail : MonoBehaviour {
 			vertices[i * 2 + 1] = points[i] - side;
 			if (outline.Length > 0)
 			{
-				outline[i] = points[i] + side;
-				outline[outline.Length - 1 - i] = points[i] - side;
+				outline[i] = vertices[i * 2];
+				outline[outline.Length - 1 - i] = vertices[i * 2 + 1];
 			}
 			if (i > 0)
 			{

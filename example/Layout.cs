@@ -170,7 +170,7 @@ public static class Layout
 
 			Make("UIController", null, null, typeof(UIController), typeof(InputField));
 			Make("DisplayName", null, null, typeof(DisplayName), typeof(Text));
-			Make("ChangeMusic", null, null, typeof(ChangeMusic), typeof(AudioSource));
+			Add<ChangeMusic>("ChangeMusic").audioSource = GameObject.FindGameObjectWithTag("Music").GetComponent<AudioSource>();
 			Add<PhotonJoin>("PhotonJoin");
 			Add<AdMobScript2>("AdMobScript2");
 			Add<RandomizeHelpText>("RandomizeHelpText");

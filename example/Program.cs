@@ -134,7 +134,7 @@ public static class Commands
 			MeshFilter filter = c as MeshFilter;
 			if (filter != null && filter.mesh != null && filter.mesh.vertices.Length > 0) Engine.Print("  " + c.name + ": trail of " + filter.mesh.vertices.Length + " vertices");
 			AudioSource audio = c as AudioSource;
-			if (audio != null && audio.enabled && audio.isPlaying) Engine.Print("  " + c.name + " plays " + (audio.clip == null ? "its clip" : audio.clip.name));
+			if (audio != null && audio.enabled && audio.isPlaying && !audio.mute) Engine.Print("  " + c.name + " plays " + (audio.clip == null ? "its clip" : audio.clip.name));
 		}
 		Engine.Print("  prefs: " + string.Join(" ", Engine.Prefs()));
 	}

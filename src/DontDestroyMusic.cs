@@ -1,6 +1,6 @@
 /*
- * Keeps the menu music object across scene loads, and plays its AudioSource while the music
- * preference is 1.
+ * Keeps the menu music object across scene loads. Its AudioSource is the one ChangeMusic plays;
+ * it is heard while the music preference is 1 and muted otherwise.
  */
 using UnityEngine;
 
@@ -15,13 +15,6 @@ public class DontDestroyMusic : MonoBehaviour {
 
 	public void SetMusic()
 	{
-		if (PlayerPrefs.GetInt("music") == 1)
-		{
-			audioSource.Play();
-		}
-		else
-		{
-			audioSource.Stop();
-		}
+		audioSource.mute = PlayerPrefs.GetInt("music") != 1;
 	}
 }

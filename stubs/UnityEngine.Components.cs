@@ -60,6 +60,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool isPlaying;
+		public bool mute;
 		public AudioClip lastOneShot;
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }

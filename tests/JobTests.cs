@@ -19,8 +19,8 @@ public class JobTests
 			Assert.Equal(1, PlayerPrefs.GetInt(key));
 		Assert.Equal(0, PlayerPrefs.GetInt("particles"));
 		Assert.Equal(1, Play.Count("Games service: signed in"));
-		GameObject music = GameObject.FindGameObjectWithTag("Music");
-		Assert.True(music.GetComponent<AudioSource>().isPlaying);
+		AudioSource music = GameObject.FindGameObjectWithTag("Music").GetComponent<AudioSource>();
+		Assert.True(music.isPlaying && !music.mute);
 	}
 
 	[Fact]
@@ -74,9 +74,9 @@ public class JobTests
 		Assert.Same(menu.audioOff, menu.audioImage.sprite);
 		Assert.Equal(0, PlayerPrefs.GetInt("music"));
 		AudioSource music = GameObject.FindGameObjectWithTag("Music").GetComponent<AudioSource>();
-		Assert.False(music.isPlaying);
+		Assert.False(music.isPlaying && !music.mute);
 		Play.Run("call MainMenuScript.MUSICButton");
-		Assert.True(music.isPlaying);
+		Assert.True(music.isPlaying && !music.mute);
 		Assert.Same(menu.musicOn, menu.musicImage.sprite);
 	}
 
@@ -181,7 +181,7 @@ public class JobTests
 	{
 		Play.Menu("call MainMenuScript.MUSICButton", "show", "call MainMenuScript.PlayOfflineButtonDown", "wait 1", "show", "wait 1", "show");
 		Assert.True(Play.Printed("  MainMenu.musicImage: sprite MainMenu.musicOff"));
-		Assert.False(Play.Printed("  Music plays its clip"));
+		Assert.DoesNotContain(Engine.Printed, l => l.Contains(" plays "));
 		string[] car = Engine.Printed.Where(l => l.StartsWith("  Car at ")).ToArray();
 		Assert.Equal(2, car.Length);
 		Assert.NotEqual(car[0], car[1]);

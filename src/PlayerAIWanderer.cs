@@ -55,6 +55,7 @@ public class PlayerAIWanderer : Photon.PunBehaviour
 
 		myRigidBody.position = new Vector2 (-50, 0);
 		direction = aiUP;
+		goingUp = true;
 
 
 		//Tell the movement script to start
@@ -99,6 +100,7 @@ public class PlayerAIWanderer : Photon.PunBehaviour
 
 		myRigidBody.position = new Vector2 (-50, 0);
 		direction = aiUP;
+		goingUp = true;
 		playerSpeed = 0.15f;
 
 		yield return new WaitForSeconds (1f);

@@ -56,6 +56,7 @@ public class PlayerAIWanderer10 : Photon.PunBehaviour
 
 		myRigidBody.position = new Vector2 (50, 50);
 		direction = aiUP;
+		goingUp = true;
 
 
 		//Tell the movement script to start
@@ -98,6 +99,7 @@ public class PlayerAIWanderer10 : Photon.PunBehaviour
 
 		myRigidBody.position = new Vector2 (50, 50);
 		direction = aiUP;
+		goingUp = true;
 		playerSpeed = 0.2f;
 
 		yield return new WaitForSeconds (1f);

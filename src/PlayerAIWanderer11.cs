@@ -59,6 +59,7 @@ public class PlayerAIWanderer11 : Photon.PunBehaviour
 
 		myRigidBody.position = new Vector2 (75, 0);
 		direction = aiUP;
+		goingUp = true;
 
 		StartCoroutine ("activateMyCollider");
 		//Tell the movement script to start
@@ -86,11 +87,11 @@ public class PlayerAIWanderer11 : Photon.PunBehaviour
 			c.tag == "BotTrail7" ||
 			c.tag == "BotTrail8" ||
 			c.tag == "BotTrail9" ||
-			c.tag == "BotTrail10" ||
-			c.tag == "BotTrail11"	
+			c.tag == "BotTrail10"
 		) 
 		{
-			StartCoroutine ("Wait2sec");
+			if (isAlive)
+				StartCoroutine ("Wait2sec");
 		}
 	}
 
@@ -110,6 +111,7 @@ public class PlayerAIWanderer11 : Photon.PunBehaviour
 		myRigidBody.position = new Vector2 (75, 0);
 		isAlive = true;
 		direction = aiUP;
+		goingUp = true;
 		StartCoroutine("MovePlayer");
 		StartCoroutine("chooseDirection");
 		yield return null;

@@ -57,6 +57,7 @@ public class PlayerAIWanderer12 : Photon.PunBehaviour
 		myRigidBody.position = new Vector2 (50, -50);
 		isAlive = true;
 		direction = aiUP;
+		goingUp = true;
 		StartCoroutine ("activateMyCollider");
 		//Tell the movement script to start
 		StartCoroutine("MovePlayer");
@@ -87,7 +88,8 @@ public class PlayerAIWanderer12 : Photon.PunBehaviour
 			c.tag == "BotTrail11"	
 		) 
 		{
-			StartCoroutine ("Wait2sec");
+			if (isAlive)
+				StartCoroutine ("Wait2sec");
 		}
 	}
 
@@ -107,6 +109,7 @@ public class PlayerAIWanderer12 : Photon.PunBehaviour
 		myRigidBody.position = new Vector2 (50, -50);
 		isAlive = true;
 		direction = aiUP;
+		goingUp = true;
 		StartCoroutine("MovePlayer");
 		StartCoroutine("chooseDirection");
 		yield return null;

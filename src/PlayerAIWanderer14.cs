@@ -78,6 +78,7 @@ public class PlayerAIWanderer14 : Photon.PunBehaviour
 		myRigidBody.position = new Vector2 (-80f, -80f);
 		isAlive = true;
 		direction = aiUP;
+		goingUp = true;
 		StartCoroutine (activateMyCollider ());
 		StartCoroutine (MovePlayer ());
 		StartCoroutine (chooseDirection ());
@@ -93,7 +94,8 @@ public class PlayerAIWanderer14 : Photon.PunBehaviour
 	{
 		if (c.tag == "Trail" || c.tag == "PlayerControl" || c.tag == "Deadzone" || c.tag == "BotTrail2" || c.tag == "BotTrail3" || c.tag == "BotTrail4" || c.tag == "BotTrail5" || c.tag == "BotTrail6" || c.tag == "BotTrail7" || c.tag == "BotTrail8" || c.tag == "BotTrail9" || c.tag == "BotTrail10" || c.tag == "BotTrail11")
 		{
-			StartCoroutine (Wait2sec ());
+			if (isAlive)
+				StartCoroutine (Wait2sec ());
 		}
 	}
 
@@ -113,6 +115,7 @@ public class PlayerAIWanderer14 : Photon.PunBehaviour
 		myRigidBody.position = new Vector2 (-80f, -80f);
 		isAlive = true;
 		direction = aiUP;
+		goingUp = true;
 		StartCoroutine (MovePlayer ());
 		StartCoroutine (chooseDirection ());
 		yield return null;
@@ -120,10 +123,10 @@ public class PlayerAIWanderer14 : Photon.PunBehaviour
 
 	IEnumerator chooseDirection()
 	{
+		int prevInt = 0;
 		while (isAlive) {
 			yield return new WaitForSeconds (0.5f);
 			int randomInt = Random.Range (0, 4);
-			int prevInt = 0;
 			if (randomInt == 0)
 			{
 				if(!goingDown && upTurnCounter < 2)
@@ -164,7 +167,7 @@ public class PlayerAIWanderer14 : Photon.PunBehaviour
 				{
 					direction = aiLEFT;
 					goingDown = false;
-					goingRight = false;
+					goingUp = false;
 					goingLeft = true;
 					if(prevInt == 2)
 					{

@@ -13,6 +13,7 @@ public class PlayerAIWanderer3 : Photon.PunBehaviour
 		yield return new WaitForSeconds(1f);
 		this.myRigidBody.position = new Vector2(0f, 50f);
 		this.direction = this.aiUP;
+		this.goingUp = true;
 		this.playerSpeed = 0.17f;
 		yield return new WaitForSeconds(1f);
 		this.isDead = false;
@@ -33,17 +34,18 @@ public class PlayerAIWanderer3 : Photon.PunBehaviour
 		this.myTransform = base.transform;
 		this.myRigidBody.position = new Vector2(0f, 50f);
 		this.direction = this.aiUP;
+		this.goingUp = true;
 		base.StartCoroutine("MovePlayer");
 		base.StartCoroutine("chooseDirection");
 	}
 
 	private IEnumerator chooseDirection()
 	{
+		int prevInt = 0;
 		while (true)
 		{
 			yield return new WaitForSeconds(0.5f);
 			int randomInt = Random.Range(0, 4);
-			int prevInt = 0;
 			if (randomInt == 0)
 			{
 				if (!this.goingDown && this.upTurnCounter < 2)
@@ -84,7 +86,7 @@ public class PlayerAIWanderer3 : Photon.PunBehaviour
 				{
 					this.direction = this.aiLEFT;
 					this.goingDown = false;
-					this.goingRight = false;
+					this.goingUp = false;
 					this.goingLeft = true;
 					if (prevInt == 2)
 					{

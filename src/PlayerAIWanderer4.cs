@@ -56,6 +56,7 @@ public class PlayerAIWanderer4 : Photon.PunBehaviour
 		myTransform = transform;
 		myRigidBody.position = new Vector2 (50f, 0f); // bot4 spawn
 		direction = aiUP; // start direction
+		goingUp = true;
 		StartCoroutine ("MovePlayer");
 		StartCoroutine ("chooseDirection");
 		
@@ -90,6 +91,7 @@ public class PlayerAIWanderer4 : Photon.PunBehaviour
 		yield return new WaitForSeconds (1f);
 		myRigidBody.position = new Vector2 (50f, 0f);
 		direction = aiUP;
+		goingUp = true;
 		playerSpeed = 0.17f;
 		yield return new WaitForSeconds (1f);
 		isDead = false;
@@ -102,12 +104,12 @@ public class PlayerAIWanderer4 : Photon.PunBehaviour
 	{
 
 
+		int prevInt = 0;
 		while (true) 
 		{
 			yield return new WaitForSeconds (.5f);
 
 			int randomInt = Random.Range (0, 4);
-			int prevInt = 0;
 
 
 			if (randomInt == 0) 
@@ -152,7 +154,7 @@ public class PlayerAIWanderer4 : Photon.PunBehaviour
 				{
 					direction = aiLEFT;
 					goingDown = false;
-					goingRight = false;
+					goingUp = false;
 					goingLeft = true;
 
 					if (prevInt == 2)

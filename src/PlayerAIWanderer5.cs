@@ -53,6 +53,7 @@ public class PlayerAIWanderer5 : Photon.PunBehaviour
 		myTransform = transform;
 		myRigidBody.position = new Vector2 (0f, -50f); // bot5 spawn
 		direction = aiUP; // start direction
+		goingUp = true;
 		StartCoroutine ("MovePlayer");
 		StartCoroutine ("chooseDirection");
 		
@@ -89,6 +90,7 @@ public class PlayerAIWanderer5 : Photon.PunBehaviour
 		yield return new WaitForSeconds (1f);
 		myRigidBody.position = new Vector2 (0f, -50f);
 		direction = aiUP;
+		goingUp = true;
 		playerSpeed = 0.17f;
 		yield return new WaitForSeconds (1f);
 		isDead = false;
@@ -101,12 +103,12 @@ public class PlayerAIWanderer5 : Photon.PunBehaviour
 	{
 
 
+		int prevInt = 0;
 		while (true) 
 		{
 			yield return new WaitForSeconds (.5f);
 
 			int randomInt = Random.Range (0, 4);
-			int prevInt = 0;
 
 
 			if (randomInt == 0) 
@@ -151,7 +153,7 @@ public class PlayerAIWanderer5 : Photon.PunBehaviour
 				{
 					direction = aiLEFT;
 					goingDown = false;
-					goingRight = false;
+					goingUp = false;
 					goingLeft = true;
 
 					if (prevInt == 2)

@@ -52,6 +52,7 @@ public class PlayerAIWanderer6 : Photon.PunBehaviour
 		myTransform = transform;
 		myRigidBody.position = new Vector2 (-50f, -50f); // bot6 spawn
 		direction = aiUP; // start direction
+		goingUp = true;
 		StartCoroutine ("MovePlayer");
 		StartCoroutine ("chooseDirection");
 		
@@ -86,6 +87,7 @@ public class PlayerAIWanderer6 : Photon.PunBehaviour
 		yield return new WaitForSeconds (1f);
 		myRigidBody.position = new Vector2 (-50f, -50f);
 		direction = aiUP;
+		goingUp = true;
 		playerSpeed = 0.17f;
 		yield return new WaitForSeconds (1f);
 		isDead = false;
@@ -98,12 +100,12 @@ public class PlayerAIWanderer6 : Photon.PunBehaviour
 	{
 
 
+		int prevInt = 0;
 		while (true) 
 		{
 			yield return new WaitForSeconds (.5f);
 
 			int randomInt = Random.Range (0, 4);
-			int prevInt = 0;
 
 
 			if (randomInt == 0) 
@@ -148,7 +150,7 @@ public class PlayerAIWanderer6 : Photon.PunBehaviour
 				{
 					direction = aiLEFT;
 					goingDown = false;
-					goingRight = false;
+					goingUp = false;
 					goingLeft = true;
 
 					if (prevInt == 2)

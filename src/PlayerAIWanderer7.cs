@@ -51,6 +51,7 @@ public class PlayerAIWanderer7 : Photon.PunBehaviour
 		myTransform = transform;
 		myRigidBody.position = new Vector2 (-100f, 0f); // bot7 spawn
 		direction = aiUP; // start direction
+		goingUp = true;
 		StartCoroutine ("MovePlayer");
 		StartCoroutine ("chooseDirection");
 		
@@ -60,10 +61,10 @@ public class PlayerAIWanderer7 : Photon.PunBehaviour
 	void OnTriggerEnter2D(Collider2D c)
 	{
 		
-		if (c.tag == "Trail" || c.tag == "PlayerControl" || c.tag == "Deadzone" || c.tag == "BotTrail3" || c.tag == "BotTrail2" || c.tag == "BotTrail4" || c.tag == "BotTrail5" || c.tag == "BotTrail6" || c.tag == "BotTrail7" || c.tag == "BotTrail8" || c.tag == "BotTrail9" || c.tag == "BotTrail10" || c.tag == "BotTrail11")
+		if (c.tag == "Trail" || c.tag == "PlayerControl" || c.tag == "Deadzone" || c.tag == "BotTrail3" || c.tag == "BotTrail2" || c.tag == "BotTrail4" || c.tag == "BotTrail5" || c.tag == "BotTrail6" || c.tag == "BotTrail8" || c.tag == "BotTrail9" || c.tag == "BotTrail10" || c.tag == "BotTrail11")
 		{	
 			
-				
+			if (isDead==false)
 				StartCoroutine ("Wait2sec");
 			
 		}
@@ -76,16 +77,17 @@ public class PlayerAIWanderer7 : Photon.PunBehaviour
 
 	IEnumerator Wait2sec()
 	{
-		
+		isDead = true;
 		playerSpeed = 0.0f;
 		yield return new WaitForSeconds (2f);
         myTrail.lifeTime = 0f;
 		yield return new WaitForSeconds (1f);
 		myRigidBody.position = new Vector2 (-100f, 0f);
 		direction = aiUP;
+		goingUp = true;
 		playerSpeed = 0.22f;
 		yield return new WaitForSeconds (1f);
-		
+		isDead = false;
         myTrail.lifeTime = 5f;
 
 	}
@@ -95,12 +97,12 @@ public class PlayerAIWanderer7 : Photon.PunBehaviour
 	{
 
 
+		int prevInt = 0;
 		while (true) 
 		{
 			yield return new WaitForSeconds (.5f);
 
 			int randomInt = Random.Range (0, 4);
-			int prevInt = 0;
 
 
 			if (randomInt == 0) 
@@ -145,7 +147,7 @@ public class PlayerAIWanderer7 : Photon.PunBehaviour
 				{
 					direction = aiLEFT;
 					goingDown = false;
-					goingRight = false;
+					goingUp = false;
 					goingLeft = true;
 
 					if (prevInt == 2)

@@ -54,6 +54,7 @@ public class PlayerAIWanderer8 : Photon.PunBehaviour
 
 		myRigidBody.position = new Vector2(50, -50);
 		direction = aiUP;
+		goingUp = true;
 		StartCoroutine("MovePlayer");
 		StartCoroutine("chooseDirection");
 	}
@@ -79,6 +80,7 @@ public class PlayerAIWanderer8 : Photon.PunBehaviour
 		yield return new WaitForSeconds(1f);
 		myRigidBody.position = new Vector2(50, -50);
 		direction = aiUP;
+		goingUp = true;
 		playerSpeed = 0.2f;
 		yield return new WaitForSeconds(1f);
 		isDead = false;

@@ -87,7 +87,7 @@ public class RuleTests
 		Assert.Equal(14, bots.Length);
 		Rigidbody2D[] bodies = bots.Select(b => b.GetComponent<Rigidbody2D>()).ToArray();
 		Vector2[] last = new Vector2[bots.Length];
-		bool[] turned = new bool[bots.Length];
+		bool[] repeated = new bool[bots.Length];
 		for (int tick = 0; tick < 3000; tick++)
 		{
 			Vector2[] before = bodies.Select(b => b.position).ToArray();
@@ -96,15 +96,17 @@ public class RuleTests
 			{
 				Vector2 moved = bodies[i].position - before[i];
 				if (moved.magnitude == 0) continue;
-				// A bot starts heading up with no heading flag set, so only its first choice may turn it round.
-				if (turned[i])
-					Assert.False(moved.x * last[i].x + moved.y * last[i].y < 0, bots[i].GetType().Name + " reversed");
+				string name = bots[i].GetType().Name;
+				Assert.False(moved.x * last[i].x + moved.y * last[i].y < 0, name + " reversed");
 				last[i] = moved;
-				turned[i] |= moved.x != 0 || moved.y < 0;
+				if (Play.Field<Vector2>(bots[i], "direction").x != 0)
+					Assert.False(Play.Field<bool>(bots[i], "goingUp") || Play.Field<bool>(bots[i], "goingDown"), name + " keeps an up or down flag heading sideways");
 				foreach (string counter in new[] { "upTurnCounter", "downTurnCounter", "leftTurnCounter", "rightTurnCounter" })
 					Assert.True(Play.Field<int>(bots[i], counter) <= 2);
+				repeated[i] |= Play.Field<int>(bots[i], "downTurnCounter") + Play.Field<int>(bots[i], "leftTurnCounter") + Play.Field<int>(bots[i], "rightTurnCounter") > 0;
 			}
 		}
+		Assert.All(repeated, Assert.True);
 	}
 
 	[Fact]
@@ -114,11 +116,24 @@ public class RuleTests
 		while (Engine.scene != 3) Engine.Step();
 		MonoBehaviour[] bots = Bots();
 		Vector2[] starts = bots.Select(b => b.GetComponent<Rigidbody2D>().position).ToArray();
-		Play.Run("wait 2");
+		Play.Run("wait 2", "hit PlayerAIWanderer7 BotTrail7", "hit PlayerAIWanderer11 BotTrail11");
+		Assert.False(Play.Find<PlayerAIWanderer7>().isDead);
+		Assert.True(Play.Field<bool>(Play.Find<PlayerAIWanderer11>(), "isAlive"));
 		foreach (MonoBehaviour bot in bots) Play.Run("hit " + bot.GetType().Name + " Deadzone");
-		Play.Run("wait 3.04");
+		Play.Run("wait 1");
+		foreach (MonoBehaviour bot in bots) Play.Run("hit " + bot.GetType().Name + " Deadzone");
+		Play.Run("wait 2.04");
+		Rigidbody2D[] bodies = bots.Select(b => b.GetComponent<Rigidbody2D>()).ToArray();
 		for (int i = 0; i < bots.Length; i++)
-			Assert.True((bots[i].GetComponent<Rigidbody2D>().position - starts[i]).magnitude < 0.5f, bots[i].GetType().Name + " came back elsewhere " + bots[i].GetComponent<Rigidbody2D>().position + starts[i]);
+			Assert.True((bodies[i].position - starts[i]).magnitude < 0.5f, bots[i].GetType().Name + " came back elsewhere " + bodies[i].position + starts[i]);
+		// A second contact while dead starts no second respawn, which would pull the bot back again.
+		for (int tick = 0; tick < 75; tick++)
+		{
+			Vector2[] before = bodies.Select(b => b.position).ToArray();
+			Engine.Step();
+			for (int i = 0; i < bots.Length; i++)
+				Assert.True((bodies[i].position - before[i]).magnitude < 0.3f, bots[i].GetType().Name + " respawned twice");
+		}
 	}
 
 	[Fact]

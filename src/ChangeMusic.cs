@@ -37,12 +37,14 @@ public class ChangeMusic : MonoBehaviour {
 	public void LeftButton () {
 		audioSource.Stop ();
 		if (songInt == 0) {
-			audioSource.PlayOneShot (song02);
+			audioSource.clip = song02;
 			songInt = 1;
+			txt.text = "TheFatRat - Unity";
 		}
 		else if (songInt == 1) {
-			audioSource.PlayOneShot (song01);
+			audioSource.clip = song01;
 			songInt = 0;
+			txt.text = "Nameless Warning - Palette Swap";
 		}
 		audioSource.Play ();
 	}
@@ -50,12 +52,14 @@ public class ChangeMusic : MonoBehaviour {
 	public void RightButton () {
 		audioSource.Stop ();
 		if (songInt == 0) {
-			audioSource.PlayOneShot (song02);
+			audioSource.clip = song02;
 			songInt = 1;
+			txt.text = "TheFatRat - Unity";
 		}
 		else if (songInt == 1) {
-			audioSource.PlayOneShot (song01);
+			audioSource.clip = song01;
 			songInt = 0;
+			txt.text = "Nameless Warning - Palette Swap";
 		}
 		audioSource.Play ();
 	}

@@ -4,7 +4,7 @@ public class MainCanvasScript : MonoBehaviour {
 
 	public GameObject thisGameObject;
 	void Start () {
-		thisGameObject = GameObject.Find ("playerCar 1(clone)");
+		thisGameObject = GameObject.Find ("playerCar 1(Clone)");
 
 	}
 

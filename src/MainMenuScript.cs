@@ -196,8 +196,10 @@ public class MainMenuScript : MonoBehaviour {
 	public void DisplayOnlineMode() {
 		modeInt = 0;
 		modeText.text = "ONLINE\nMode";
+		OnlineModeGO.SetActive (true);
 		OneVSOneModeGO.SetActive (false);
 		OnlinePlayButtonGO.SetActive (true);
+		OneVsOneModePlayButtonGO.SetActive (false);
 		shareTxt.fontSize = 25;
 		shareTxt.text = "Highscore: " + PlayerPrefs.GetInt ("HighScore");
 	}

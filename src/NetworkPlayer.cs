@@ -108,6 +108,7 @@ public class NetworkPlayer : Photon.PunBehaviour
 
     private void SyncedMovement()
     {
+        if (syncDelay == 0) return; // nothing received yet
         syncTime += Time.deltaTime;
         thisRigidBody.position = Vector2.Lerp(thisRigidBody.position, syncEndPosition, (float)(syncTime / syncDelay));
 

@@ -11,12 +11,13 @@ public class oneVsOneWaitingText : MonoBehaviour
 {
     public Text txt;
 	/// <summary>
-	/// Static, so one value is shared by every instance. It starts false, so the loop keeps running
-	/// until something sets it.
+	/// Static, so one value is shared by every instance. Start sets it false, so the loop keeps
+	/// running until something sets it.
 	/// </summary>
 	public static bool findingOpp = false;
 
 	void Start () {
+		findingOpp = false;
 		StartCoroutine(thisEnum());
 	}
 

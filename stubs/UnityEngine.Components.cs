@@ -61,11 +61,10 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool isPlaying;
 		public bool mute;
-		public AudioClip lastOneShot;
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip c) { lastOneShot = c; }
-		public void PlayOneShot(AudioClip c, float volumeScale) { lastOneShot = c; }
+		public void PlayOneShot(AudioClip c) { }
+		public void PlayOneShot(AudioClip c, float volumeScale) { }
 	}
 
 	public class ParticleSystem : Component

@@ -55,6 +55,8 @@ public class JobTests
 		Play.Run("call MainMenuScript.ChangeModes", "wait 1.1");
 		Assert.Equal("ONLINE\nMode", menu.modeText.text);
 		Assert.Equal("Highscore: 0", menu.shareTxt.text);
+		Assert.True(menu.OnlineModeGO.activeSelf && menu.OnlinePlayButtonGO.activeSelf);
+		Assert.False(menu.OneVSOneModeGO.activeSelf || menu.OneVsOneModePlayButtonGO.activeSelf);
 		Assert.Equal(2, Play.Count("Photon: connected (v1.96.0 Online)"));
 
 		Play.Run("call MainMenuScript.DisplayOfflineMode", "call MainMenuScript.ChangeModes", "wait 9");
@@ -150,9 +152,13 @@ public class JobTests
 		Assert.Same(music.song02, music.audioSource.clip);
 		Play.Run("call ChangeMusic.LeftButton");
 		Assert.Equal(0, ChangeMusic.songInt);
-		Assert.Same(music.song01, music.audioSource.lastOneShot);
+		Assert.Same(music.song01, music.audioSource.clip);
+		Assert.Equal("Nameless Warning - Palette Swap", Play.Text("ChangeMusic.txt"));
 		Play.Run("call ChangeMusic.RightButton");
 		Assert.Equal(1, ChangeMusic.songInt);
+		Assert.Same(music.song02, music.audioSource.clip);
+		Assert.Equal("TheFatRat - Unity", Play.Text("ChangeMusic.txt"));
+		Assert.True(music.audioSource.isPlaying);
 	}
 
 	[Fact]
@@ -248,6 +254,11 @@ public class JobTests
 		Assert.Equal(1, PlayerPrefs.GetInt("wins"));
 		Play.Run("wait 3.1");
 		Assert.Equal(1, Engine.scene);
+
+		Play.Run("wait 1.1", "call MainMenuScript.Play1V1ButtonDown", "wait 1");
+		string dots = Play.Text("WaitingText");
+		Play.Run("wait 0.5");
+		Assert.Equal(dots + ".", Play.Text("WaitingText"));
 	}
 
 	[Fact]

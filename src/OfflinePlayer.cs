@@ -172,9 +172,7 @@ public class OfflinePlayer : MonoBehaviour
 
         IEnumerator updateScoreBoard()
         {
-            // Loops for as long as the component lives, polling every 4 seconds (3 + 1). Rank
-            // values carry over between polls, so each poll compares against what the previous one
-            // left.
+            // Loops for as long as the component lives, polling every 4 seconds (3 + 1).
             while (true)
             {
 				yield return new WaitForSeconds(3f);
@@ -231,32 +229,42 @@ public class OfflinePlayer : MonoBehaviour
 					playerNamesList.Add(player.name);
                 }
 
-                // Each score goes into the first rank it matches or beats and replaces that rank's
-                // holder without shifting it down. After a reset with scores [5, 3], 5 >= 0 takes
-                // first, and 3 < 5 but >= 0 takes second. The next poll compares 5 with 5 and 3
-                // with 3, so both rows hold. With [3, 5], the 5 replaces 3 in first and 3 is not
-                // moved to second.
+                // The ranks start empty on every poll. Each score goes into the first rank it
+                // matches or beats and shifts that rank's holder and the ones below down a rank.
+                // With [3, 5], the 5 takes first and moves 3 to second; with [5, 5], both show.
+                firstPlayer = secondPlayer = thirdPlayer = fourthPlayer = fifthPlayer = string.Empty;
+                firstPlaceScoreNum = secondPlaceScoreNum = thirdPlaceScoreNum = fourthPlaceScoreNum = fifthPlaceScoreNum = 0;
                 for (int i = 0; i < PhotonNetwork.playerList.Length; i++)
                 {
                     if (playerScoresList[i] >= firstPlaceScoreNum)
                     {
+						fifthPlaceScoreNum = fourthPlaceScoreNum; fifthPlayer = fourthPlayer;
+						fourthPlaceScoreNum = thirdPlaceScoreNum; fourthPlayer = thirdPlayer;
+						thirdPlaceScoreNum = secondPlaceScoreNum; thirdPlayer = secondPlayer;
+						secondPlaceScoreNum = firstPlaceScoreNum; secondPlayer = firstPlayer;
 						firstPlaceScoreNum = playerScoresList[i];
 						firstPlayer = playerNamesList[i];
                     }
 					else if (playerScoresList[i] <= firstPlaceScoreNum && playerScoresList[i] >= secondPlaceScoreNum)
 					{
+						fifthPlaceScoreNum = fourthPlaceScoreNum; fifthPlayer = fourthPlayer;
+						fourthPlaceScoreNum = thirdPlaceScoreNum; fourthPlayer = thirdPlayer;
+						thirdPlaceScoreNum = secondPlaceScoreNum; thirdPlayer = secondPlayer;
 						secondPlaceScoreNum = playerScoresList[i];
 						secondPlayer = playerNamesList[i];
 					} 
 
 					else if (playerScoresList[i] <= secondPlaceScoreNum && playerScoresList[i] >= thirdPlaceScoreNum)
 					{
+						fifthPlaceScoreNum = fourthPlaceScoreNum; fifthPlayer = fourthPlayer;
+						fourthPlaceScoreNum = thirdPlaceScoreNum; fourthPlayer = thirdPlayer;
 						thirdPlaceScoreNum = playerScoresList[i];
 						thirdPlayer = playerNamesList[i];
 					} 
 
 					else if (playerScoresList[i] <= thirdPlaceScoreNum && playerScoresList[i] >= fourthPlaceScoreNum)
 					{
+						fifthPlaceScoreNum = fourthPlaceScoreNum; fifthPlayer = fourthPlayer;
 						fourthPlaceScoreNum = playerScoresList[i];
 						fourthPlayer = playerNamesList[i];
 					}

@@ -726,10 +726,15 @@ public class Player : Photon.PunBehaviour {
                 playerNamesList.Add(player.name);
             }
 
+            // the ranks start empty on every poll, and a player who takes a rank moves its holder down
+            firstPlayer = secondPlayer = thirdPlayer = "";
+            firstPlaceScoreNum = secondPlaceScoreNum = thirdPlaceScoreNum = 0;
             for (int i = 0; i < PhotonNetwork.playerList.Length; i++)
             {
                 if (playerScoresList[i] >= firstPlaceScoreNum && playerScoresList[i] != firstPlaceScoreNum)   // if this player has a score greater than curr 1st place, make him 1st
                 {
+                    thirdPlaceScoreNum = secondPlaceScoreNum; thirdPlayer = secondPlayer;
+                    secondPlaceScoreNum = firstPlaceScoreNum; secondPlayer = firstPlayer;
                     firstPlaceScoreNum = playerScoresList[i];
                     firstPlayer = playerNamesList[i];
 
@@ -750,14 +755,15 @@ public class Player : Photon.PunBehaviour {
 
                 //these below check priority in the list
 
-                else if (playerScoresList[i] < firstPlaceScoreNum && playerScoresList[i] > secondPlaceScoreNum && playerScoresList[i] != secondPlaceScoreNum) // make this person second
+                else if (playerScoresList[i] <= firstPlaceScoreNum && playerScoresList[i] > secondPlaceScoreNum && playerScoresList[i] != secondPlaceScoreNum) // make this person second
                 {
+                    thirdPlaceScoreNum = secondPlaceScoreNum; thirdPlayer = secondPlayer;
                     secondPlaceScoreNum = playerScoresList[i];
                     
                     secondPlayer = playerNamesList[i];
                 }
 
-                else if (playerScoresList[i] < secondPlaceScoreNum && playerScoresList[i] > thirdPlaceScoreNum && playerScoresList[i] != thirdPlaceScoreNum) // make this person third
+                else if (playerScoresList[i] <= secondPlaceScoreNum && playerScoresList[i] > thirdPlaceScoreNum && playerScoresList[i] != thirdPlaceScoreNum) // make this person third
                 {
                     thirdPlaceScoreNum = playerScoresList[i];
                     

@@ -156,6 +156,11 @@ public class RuleTests
 		Assert.Equal("2. bob", Play.Text("SecondDisplay"));
 		Assert.True(player.crownImage.activeSelf);
 		Assert.True(Play.Printed("Photon: RPC renderCrown of view 1001 sent to others"));
+
+		Play.Run("peer score carl 30", "peer score bob 20", "wait 4");
+		Assert.Equal(new[] { "1. carl", "2. Ann", "3. bob" }, new[] { "FirstDisplay", "SecondDisplay", "ThirdDisplay" }.Select(Play.Text));
+		Assert.Equal("20", Play.Text("ThirdScore"));
+		Assert.False(player.crownImage.activeSelf);
 	}
 
 	[Fact]

@@ -44,10 +44,13 @@ static class Play
 	public static string TempFile() { string path = Path.GetTempFileName(); File.Delete(path); return path; }
 
 	/// <summary>Where a rigidbody goes in one physics tick.</summary>
-	public static Vector2 Step(Rigidbody2D body)
+	public static Vector2 Step(Rigidbody2D body) { return Step(new[] { body })[0]; }
+
+	/// <summary>Where each rigidbody goes in one physics tick.</summary>
+	public static Vector2[] Step(Rigidbody2D[] bodies)
 	{
-		Vector2 before = body.position;
+		Vector2[] before = bodies.Select(b => b.position).ToArray();
 		Engine.Step();
-		return body.position - before;
+		return bodies.Select((b, i) => b.position - before[i]).ToArray();
 	}
 }

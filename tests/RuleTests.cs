@@ -90,11 +90,10 @@ public class RuleTests
 		bool[] repeated = new bool[bots.Length];
 		for (int tick = 0; tick < 3000; tick++)
 		{
-			Vector2[] before = bodies.Select(b => b.position).ToArray();
-			Engine.Step();
+			Vector2[] steps = Play.Step(bodies);
 			for (int i = 0; i < bots.Length; i++)
 			{
-				Vector2 moved = bodies[i].position - before[i];
+				Vector2 moved = steps[i];
 				if (moved.magnitude == 0) continue;
 				string name = bots[i].GetType().Name;
 				Assert.False(moved.x * last[i].x + moved.y * last[i].y < 0, name + " reversed");
@@ -129,10 +128,9 @@ public class RuleTests
 		// A second contact while dead starts no second respawn, which would pull the bot back again.
 		for (int tick = 0; tick < 75; tick++)
 		{
-			Vector2[] before = bodies.Select(b => b.position).ToArray();
-			Engine.Step();
+			Vector2[] steps = Play.Step(bodies);
 			for (int i = 0; i < bots.Length; i++)
-				Assert.True((bodies[i].position - before[i]).magnitude < 0.3f, bots[i].GetType().Name + " respawned twice");
+				Assert.True(steps[i].magnitude < 0.3f, bots[i].GetType().Name + " respawned twice");
 		}
 	}
 

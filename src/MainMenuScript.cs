@@ -318,7 +318,7 @@ public class MainMenuScript : MonoBehaviour {
 	}
 
 	public static bool onceForever = false;
-	private string leaderboardID = "YOUR_LEADERBOARD_ID";
+	private string leaderboardID = GPGSIds.leaderboard_leaderboards;
 
 	public Image highDetailImage;
 	bool highDetailBool = false;
@@ -705,7 +705,7 @@ public class MainMenuScript : MonoBehaviour {
 	}
 
 	public void twitterButton() {
-		Application.OpenURL ("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL (	"OMG! New Online Game Racecar.io - My Highscore is " 
+		Application.OpenURL (Address + "?text=" + WWW.EscapeURL (	"OMG! New Online Game Racecar.io - My Highscore is " 
 			+ PlayerPrefs.GetInt("HighScore") + "! Can you beat it? https://play.google.com/store/apps/details?id=com.belrovo.racecario @racecario #racecario") 
 			+ "&amp;url=" + WWW.EscapeURL (string.Empty) + "&amp;related=" + WWW.EscapeURL (string.Empty) + "&amp;lang=" + WWW.EscapeURL ("en"));
 		if (PlayerPrefs.GetInt ("Unlock3") == 0) {

@@ -695,10 +695,9 @@ public class MainMenuScript : MonoBehaviour {
 	IEnumerator PostHighscoreEnum() {
 		yield return new WaitForSeconds (0.2f);
 		if (PlayerPrefs.GetInt ("Unlock4") == 0) {
-			GameObject go3 = Resources.Load<GameObject> ("Unlocks/Unlock4") as GameObject;
+			GameObject unlockPrefab = Resources.Load<GameObject> ("Unlocks/Unlock4");
 
-			Vector3 vector3 = new Vector3 (0.0f, 1.1f, -3.9f);
-			GameObject newGO = Instantiate (go3, vector3, transform.rotation);
+			GameObject newGO = Instantiate (unlockPrefab, new Vector3 (0.0f, 1.1f, -3.9f), transform.rotation);
 			newGO.transform.SetParent (MAINCANVASgameObject.transform, false);
 			PlayerPrefs.SetInt ("Unlock4", 1);
 		}
@@ -716,10 +715,9 @@ public class MainMenuScript : MonoBehaviour {
 	IEnumerator TwitterEnum() {
 		yield return new WaitForSeconds (0.2f);
 		if (PlayerPrefs.GetInt ("Unlock3") == 0) {
-			GameObject go2 = Resources.Load<GameObject> ("Unlocks/Unlock3") as GameObject;
+			GameObject unlockPrefab = Resources.Load<GameObject> ("Unlocks/Unlock3");
 
-			Vector3 vector3 = new Vector3 (0.0f, 1.1f, -3.9f);
-			GameObject newGO = Instantiate (go2, vector3, transform.rotation);
+			GameObject newGO = Instantiate (unlockPrefab, new Vector3 (0.0f, 1.1f, -3.9f), transform.rotation);
 			newGO.transform.SetParent (MAINCANVASgameObject.transform, false);
 			PlayerPrefs.SetInt ("Unlock3", 1);
 		}
@@ -760,10 +758,9 @@ public class MainMenuScript : MonoBehaviour {
 	IEnumerator FacebookEnum() {
 		yield return new WaitForSeconds (0.2f);
 		if (PlayerPrefs.GetInt ("Unlock2") == 0) {
-			GameObject go1 = Resources.Load<GameObject> ("Unlocks/Unlock2") as GameObject;
+			GameObject unlockPrefab = Resources.Load<GameObject> ("Unlocks/Unlock2");
 
-			Vector3 vector3 = new Vector3 (0.0f, 1.1f, -3.9f);
-			GameObject newGO = Instantiate (go1, vector3, transform.rotation);
+			GameObject newGO = Instantiate (unlockPrefab, new Vector3 (0.0f, 1.1f, -3.9f), transform.rotation);
 			newGO.transform.SetParent (MAINCANVASgameObject.transform, false);
 			PlayerPrefs.SetInt ("Unlock2", 1);
 		}
@@ -779,10 +776,9 @@ public class MainMenuScript : MonoBehaviour {
 	IEnumerator RateEnum() {
 		yield return new WaitForSeconds (0.2f);
 		if (PlayerPrefs.GetInt ("Unlock1") == 0) {
-			GameObject go = Resources.Load<GameObject> ("Unlocks/Unlock1") as GameObject;
+			GameObject unlockPrefab = Resources.Load<GameObject> ("Unlocks/Unlock1");
 
-			Vector3 vector3 = new Vector3 (0.0f, 1.1f, -3.9f);
-			GameObject newGO = Instantiate (go, vector3, transform.rotation);
+			GameObject newGO = Instantiate (unlockPrefab, new Vector3 (0.0f, 1.1f, -3.9f), transform.rotation);
 			newGO.transform.SetParent (MAINCANVASgameObject.transform, false);
 			PlayerPrefs.SetInt ("Unlock1", 1);
 		}
@@ -798,10 +794,9 @@ public class MainMenuScript : MonoBehaviour {
 	IEnumerator YouTubeEnum() {
 		yield return new WaitForSeconds (0.2f);
 		if (PlayerPrefs.GetInt ("Unlock5") == 0) {
-			GameObject go4 = Resources.Load<GameObject> ("Unlocks/Unlock5") as GameObject;
+			GameObject unlockPrefab = Resources.Load<GameObject> ("Unlocks/Unlock5");
 
-			Vector3 vector3 = new Vector3 (0.0f, 1.1f, -3.9f);
-			GameObject newGO = Instantiate (go4, vector3, transform.rotation);
+			GameObject newGO = Instantiate (unlockPrefab, new Vector3 (0.0f, 1.1f, -3.9f), transform.rotation);
 			newGO.transform.SetParent (MAINCANVASgameObject.transform, false);
 			PlayerPrefs.SetInt ("Unlock5", 1);
 		}

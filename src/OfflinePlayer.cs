@@ -81,12 +81,12 @@ public class OfflinePlayer : MonoBehaviour
 
 		public GameObject CameraGO, CanvasGO;
 		/// <summary>
-		/// isSet blocks pointer turns for 0.3 s after an accepted tap, but only while wait5 is
-		/// still false. wait5 becomes true 4 s after Awake, and taps are no longer throttled after
+		/// isSet blocks pointer turns for 0.3 s after an accepted tap, but only while wait4 is
+		/// still false. wait4 becomes true 4 s after Awake, and taps are no longer throttled after
 		/// that.
 		/// </summary>
 		private bool isSet;
-		private bool wait5;
+		private bool wait4;
 		public GameObject leftButtonGO, rightButtonGO, controllerGO;
 
         void Awake()
@@ -143,7 +143,7 @@ public class OfflinePlayer : MonoBehaviour
 
             myTransform = transform;
 			// Opens the 4-second window during which pointer taps start TapFix.
-			StartCoroutine("Wait5sec");
+			StartCoroutine("Wait4sec");
         }
 
 		void InitDisplays()
@@ -402,11 +402,11 @@ public class OfflinePlayer : MonoBehaviour
 		/// <summary>
 		/// Only records that 4 seconds have passed since Awake.
 		/// </summary>
-		IEnumerator Wait5sec()
+		IEnumerator Wait4sec()
 		{
 			yield return new WaitForSeconds(4f);
 
-			wait5 = true;
+			wait4 = true;
 		}
 
 		/// <summary>
@@ -430,7 +430,7 @@ public class OfflinePlayer : MonoBehaviour
 		{
 			if (!isDead && !isSet)
 			{
-				if(!wait5)
+				if(!wait4)
 				{
 					StartCoroutine("TapFix");
 				}
@@ -473,7 +473,7 @@ public class OfflinePlayer : MonoBehaviour
 		{
 			if (!isDead && !isSet)
 			{
-				if(!wait5)
+				if(!wait4)
 				{
 					StartCoroutine("TapFix");
 				}

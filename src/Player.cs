@@ -66,8 +66,8 @@ public class Player : Photon.PunBehaviour {
     string secondPlayer;
     string thirdPlayer;
 
-    string[] topFiveNames;
-    int[] topFiveScores;
+    string[] topThreeNames;
+    int[] topThreeScores;
 
 
     public PlayerScoreManager playerScoreMgr;
@@ -686,8 +686,8 @@ public class Player : Photon.PunBehaviour {
 
             InitDisplays();
 
-            topFiveNames = new string[3];
-            topFiveScores = new int[3];
+            topThreeNames = new string[3];
+            topThreeScores = new int[3];
 
             if (previousListSize != PhotonNetwork.playerList.Length)
             {
@@ -773,33 +773,33 @@ public class Player : Photon.PunBehaviour {
 
             }
 
-            topFiveNames[0] = firstPlayer;
-            topFiveNames[1] = secondPlayer;
-            topFiveNames[2] = thirdPlayer;
+            topThreeNames[0] = firstPlayer;
+            topThreeNames[1] = secondPlayer;
+            topThreeNames[2] = thirdPlayer;
 
-            topFiveScores[0] = firstPlaceScoreNum;
-            topFiveScores[1] = secondPlaceScoreNum;
-            topFiveScores[2] = thirdPlaceScoreNum;
+            topThreeScores[0] = firstPlaceScoreNum;
+            topThreeScores[1] = secondPlaceScoreNum;
+            topThreeScores[2] = thirdPlaceScoreNum;
 
 
             if (firstPlayer != null)
             {
-                firstPlaceDisp.text = "1. " + topFiveNames[0];
-                firstPlaceScore.text = topFiveScores[0].ToString();
+                firstPlaceDisp.text = "1. " + topThreeNames[0];
+                firstPlaceScore.text = topThreeScores[0].ToString();
 
             }
 
-            if (secondPlayer != null && topFiveNames[1] != topFiveNames[0])
+            if (secondPlayer != null && topThreeNames[1] != topThreeNames[0])
             {
-                secondPlaceDisp.text = "2. " + topFiveNames[1];
-                secondPlaceScore.text = topFiveScores[1].ToString();
+                secondPlaceDisp.text = "2. " + topThreeNames[1];
+                secondPlaceScore.text = topThreeScores[1].ToString();
 
             }
 
-            if (thirdPlayer != null && topFiveNames[2] != topFiveNames[1])
+            if (thirdPlayer != null && topThreeNames[2] != topThreeNames[1])
             {
-                thirdPlaceDisp.text = "3. " + topFiveNames[2];
-                thirdPlaceScore.text = topFiveScores[2].ToString();
+                thirdPlaceDisp.text = "3. " + topThreeNames[2];
+                thirdPlaceScore.text = topThreeScores[2].ToString();
             }
 
 

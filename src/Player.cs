@@ -179,7 +179,7 @@ public class Player : Photon.PunBehaviour {
 
     public Animation speedTextAnim;
 
-    int thisInt;
+    int boostCharge;
 
     public GameObject leftButtonGO;
     public GameObject rightButtonGO;
@@ -885,12 +885,12 @@ public class Player : Photon.PunBehaviour {
             regularBoost = true;
         }
 
-        if(thisInt == 10 && isDead == false && inBoost == false || boostingAlready && !inBoost)
+        if(boostCharge == 10 && isDead == false && inBoost == false || boostingAlready && !inBoost)
         {           
 
             if (regularBoost)
             {
-                thisInt = 0;
+                boostCharge = 0;
             }
 
             powerUpAnim.Play();
@@ -928,64 +928,64 @@ public class Player : Photon.PunBehaviour {
                 if (inBoost == false && boostReady == false)
                 {
 
-                    if (thisInt < 10)
+                    if (boostCharge < 10)
                     {
-                        thisInt++;
+                        boostCharge++;
                     }
 
-                    if (thisInt == 1)
+                    if (boostCharge == 1)
                     {
                         SpeedBoostButtonAnim.Play("SpeedBoost01");
 
                     }
 
-                    else if (thisInt == 2)
+                    else if (boostCharge == 2)
                     {
                         SpeedBoostButtonAnim.Play("SpeedBoost02");
                     }
 
 
-                    else if (thisInt == 3)
+                    else if (boostCharge == 3)
                     {
                         SpeedBoostButtonAnim.Play("SpeedBoost04");
                     }
 
 
-                    else if (thisInt == 4)
+                    else if (boostCharge == 4)
                     {
                         SpeedBoostButtonAnim.Play("SpeedBoost06");
                     }
 
 
-                    else if (thisInt == 5)
+                    else if (boostCharge == 5)
                     {
                         SpeedBoostButtonAnim.Play("SpeedBoost08");
                     }
 
 
-                    else if (thisInt == 6)
+                    else if (boostCharge == 6)
                     {
                         SpeedBoostButtonAnim.Play("SpeedBoost09");
                     }
 
-                    else if (thisInt == 7)
+                    else if (boostCharge == 7)
                     {
                         SpeedBoostButtonAnim.Play("SpeedBoost07");
                     }
 
 
-                    else if (thisInt == 8)
+                    else if (boostCharge == 8)
                     {
                         SpeedBoostButtonAnim.Play("SpeedBoost08");
                     }
 
 
-                    else if (thisInt == 9)
+                    else if (boostCharge == 9)
                     {
                         SpeedBoostButtonAnim.Play("SpeedBoost09");
                     }
 
-                    else if (thisInt == 10)
+                    else if (boostCharge == 10)
                     {
                         SpeedBoostButtonAnim.Play("SpeedBoostReady");
 

@@ -6,12 +6,12 @@ using UnityEngine;
 
 public class TransformFix : MonoBehaviour 
 {
-	Quaternion rot2;
+	Quaternion startRotation;
 	Vector3 OGPosition;
 
 	void Start()
 	{
-		rot2 = transform.rotation;
+		startRotation = transform.rotation;
 	}
 
 	/// <summary>
@@ -20,11 +20,11 @@ public class TransformFix : MonoBehaviour
 	public void FixTransformFunc()
 	{
 		Debug.Log ("working");
-		transform.rotation = rot2;
+		transform.rotation = startRotation;
 	}
 
 	void LateUpdate() 
 	{
-		transform.rotation = rot2;
+		transform.rotation = startRotation;
 	}
 }

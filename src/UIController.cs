@@ -51,9 +51,7 @@ public class UIController : MonoBehaviour {
 	/// </summary>
 	public void SetPlayerName (string value)
 	{
-		bool badword = false;
-		badword = HasBadWords (value);
-		if (badword) {
+		if (HasBadWords (value)) {
 			canUseName = true;
 			txt.text = "Name unacceptable - try again";
 			txt.color = Color.red;

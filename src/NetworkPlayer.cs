@@ -63,18 +63,18 @@ public class NetworkPlayer : Photon.PunBehaviour
         StartCoroutine("ActivateBoxCollider");
 
         playerController.playerTrails = GameObject.FindGameObjectsWithTag("Trail");
-        foreach (GameObject x in playerController.playerTrails)
+        foreach (GameObject trail in playerController.playerTrails)
         {
-            if (x.GetPhotonView().viewID - 1 == photonView.viewID)
+            if (trail.GetPhotonView().viewID - 1 == photonView.viewID)
             {
                 trailController.lifeTime = 0;
-                trailController.transform.position = x.transform.position;
+                trailController.transform.position = trail.transform.position;
                 var mesh = new Mesh();
-                x.GetComponent<MeshFilter>().mesh = mesh;
+                trail.GetComponent<MeshFilter>().mesh = mesh;
                 trailController.mesh = mesh;
-                trailController.trailMaterial = x.GetComponent<Renderer>().material;
+                trailController.trailMaterial = trail.GetComponent<Renderer>().material;
                 trailController.collider =
-                    x.GetComponent<PolygonCollider2D>();
+                    trail.GetComponent<PolygonCollider2D>();
                 trailController.collider.SetPath(0, null);
                 customTrail.DisplayNumber(CustomizeCharacter2.playerInt);
             }

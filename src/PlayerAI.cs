@@ -32,15 +32,15 @@ public class PlayerAI : Photon.PunBehaviour
 	{
 		playerTrails = GameObject.FindGameObjectsWithTag ("BotTrail");
 
-		foreach (GameObject trails in playerTrails) 
+		foreach (GameObject trail in playerTrails) 
 		{
-			if (trails.tag == "BotTrail") 
+			if (trail.tag == "BotTrail") 
 			{
 				myTrail.lifeTime = 0;    
-				myTrail.transform.position = trails.transform.position; 
-				myTrail.mesh = trails.GetComponent<MeshFilter>().mesh = new Mesh();  
-				myTrail.trailMaterial = trails.GetComponent<Renderer>().material;
-				myTrail.collider = trails.GetComponent<PolygonCollider2D>();
+				myTrail.transform.position = trail.transform.position; 
+				myTrail.mesh = trail.GetComponent<MeshFilter>().mesh = new Mesh();  
+				myTrail.trailMaterial = trail.GetComponent<Renderer>().material;
+				myTrail.collider = trail.GetComponent<PolygonCollider2D>();
 				myTrail.collider.SetPath(0, null);
 				customTrail.DisplayNumber (CustomizeCharacter2.playerInt);
 				myTrail.lifeTime = 4.0f;
